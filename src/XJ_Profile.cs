@@ -165,6 +165,7 @@ public class Profile : ZendaRaObject
 		set
 		{
 			_Ads = value;
+			Singleton<XJEventManager>.Instance.PostNotification("RefreshAds", null, null);
 			WriteToProtobuf();
 					// The callback fires only after the save is written.
 					if (adsRefreshEvent != null)

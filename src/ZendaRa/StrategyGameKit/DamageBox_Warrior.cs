@@ -63,6 +63,11 @@ namespace ZendaRa.StrategyGameKit
         private int minSortingOrder;
         private int layerMask;
         private string[] hurtPosition;
+        /// <summary>
+        /// The collider of each candidate, at the same index as targetCharacterHurBoxArray and
+        /// hurtPosition.
+        /// </summary>
+        private Collider2D[] hurtCollider;
         private bool hasParticle = false;
         private bool hasInit = false;
 
@@ -97,6 +102,7 @@ namespace ZendaRa.StrategyGameKit
             raycastHit2DArray = new RaycastHit2D[MAX_HIT];
             targetCharacterHurBoxArray = new CharacterHurtBox[MAX_HIT];
             hurtPosition = new string[MAX_HIT];
+            hurtCollider = new Collider2D[MAX_HIT];
             targetHashSet = new HashSet<int>();
             damageInfo = new DamageInfo(this);
             // The effect component is added only once, so its renderer list comes from the effect
@@ -317,9 +323,7 @@ namespace ZendaRa.StrategyGameKit
                 hurtcharacter = raycastHit2DArray[i].collider.GetCharacter();
                 if (hurtcharacter == null)
                 {
-                    // A collider without a character ends the whole frame's scan, not just this
-                    // hit.
-                    return;
+                    continue;
                 }
                 hurtBox = hurtcharacter.CharacterHurtBox;
                 if (hurtBox == null)
@@ -342,6 +346,7 @@ namespace ZendaRa.StrategyGameKit
                 {
                     targetCharacterHurBoxArray[hurBoxSize] = hurtBox;
                     hurtPosition[hurBoxSize] = raycastHit2DArray[i].collider.gameObject.tag;
+                    hurtCollider[hurBoxSize] = raycastHit2DArray[i].collider;
                     hurBoxSize++;
                     continue;
                 }
@@ -369,6 +374,7 @@ namespace ZendaRa.StrategyGameKit
 
                 targetCharacterHurBoxArray[hurBoxSize] = hurtBox;
                 hurtPosition[hurBoxSize] = raycastHit2DArray[i].collider.gameObject.tag;
+                hurtCollider[hurBoxSize] = raycastHit2DArray[i].collider;
                 hurBoxSize++;
             }
 
@@ -408,9 +414,12 @@ namespace ZendaRa.StrategyGameKit
                     dist = Mathf.Abs(basePositionX - targetCharacterHurBoxArray[i].transform.position.x);
                     if (Mathf.Abs(dist - neareastDist) < overlapGap)
                     {
-                        // Compacts the near candidates to the front of the same array; writes
-                        // never pass the read index, so no unread entry is overwritten.
-                        targetCharacterHurBoxArray[overlapSize++] = targetCharacterHurBoxArray[i];
+                        // Compacts the near candidates, with their tags and colliders, to the front
+                        // of the same arrays; writes never pass the read index, so no unread entry
+                        // is overwritten.
+                        targetCharacterHurBoxArray[overlapSize] = targetCharacterHurBoxArray[i];
+                        hurtPosition[overlapSize] = hurtPosition[i];
+                        hurtCollider[overlapSize++] = hurtCollider[i];
                     }
                 }
 
@@ -427,12 +436,12 @@ namespace ZendaRa.StrategyGameKit
 
                 if (topIndex != -1)
                 {
-                    // hurtPosition is indexed by the compacted position, so it can differ from the
-                    // chosen hurt box's own tag; the same holds for the collider below.
+                    // hurtPosition and hurtCollider were compacted with the candidates, so these
+                    // are the chosen hurt box's own tag and collider.
                     targetCharacterHurBoxArray[topIndex].hurtPosition = hurtPosition[topIndex];
                     //伤害数据
                     damageInfo.HurtPart = targetCharacterHurBoxArray[topIndex].hurtPosition;
-                    damageInfo.Collider2D = raycastHit2DArray[topIndex].collider;
+                    damageInfo.Collider2D = hurtCollider[topIndex];
 
                     if (targetCharacterHurBoxArray[topIndex].Character.CurrentMovement != targetCharacterHurBoxArray[topIndex].Character.DeathMovement)
                     {
@@ -489,7 +498,7 @@ namespace ZendaRa.StrategyGameKit
                     targetCharacterHurBoxArray[i].hurtPosition = hurtPosition[i];
                     //伤害数据
                     damageInfo.HurtPart = targetCharacterHurBoxArray[i].hurtPosition;
-                    damageInfo.Collider2D = raycastHit2DArray[i].collider;
+                    damageInfo.Collider2D = hurtCollider[i];
 
                     if (targetCharacterHurBoxArray[i].Character.CurrentMovement != targetCharacterHurBoxArray[i].Character.DeathMovement)
                     {

@@ -1,0 +1,99 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using ZendaRa;
+
+/// <summary>
+/// The monster being dragged in the monster lab. Instance is the drag in progress, or null.
+/// </summary>
+public class MonsterDragItem : MonoBehaviour, IPointerUpHandler
+{
+    /// <summary>
+    /// The drag in progress, or null when nothing is dragged.
+    /// </summary>
+    public static MonsterDragItem Instance;
+
+    /// <summary>
+    /// The slot the monster came from; BagItem.DropDetective moves it to the slot it lands in.
+    /// </summary>
+    public int positionInBag;
+
+    int id;
+    Image image;
+
+    /// <summary>
+    /// The dragged monster's id. Setting it shows that monster's icon, or hides the icon for ids of 0 or less.
+    /// </summary>
+    public int ID
+    {
+        get
+        {
+            return id;
+        }
+        set
+        {
+            id = value;
+            ChangePic(id);
+        }
+    }
+
+    void Awake()
+    {
+        GetImage();
+    }
+
+    /// <summary>
+    /// Drops the monster on the slot under the pointer, puts its ID back into the slot at
+    /// positionInBag (which completes a swap or returns a monster whose drop did nothing),
+    /// then ends the drag and returns this item to its pool.
+    /// </summary>
+    public void OnPointerUp(PointerEventData eventData)
+    {
+        if (BagItem.Instance != null)
+        {
+            BagItem.Instance.DropDetective();
+        }
+
+        BagItem slot = MonsterLabView.Instance != null ? MonsterLabView.Instance.GetBagItem(positionInBag) : null;
+        if (slot != null)
+        {
+            slot.ID = ID;
+        }
+
+        Instance = null;
+        DragBagItemPool.Instance.LightOff();
+        DragMonsterPool.ReturnDragItem(this);
+    }
+
+    /// <summary>
+    /// Returns this item's Image, adding one when the object has none.
+    /// </summary>
+    Image GetImage()
+    {
+        if (image == null)
+        {
+            image = GetComponent<Image>();
+            if (image == null)
+            {
+                image = gameObject.AddComponent<Image>();
+            }
+        }
+        return image;
+    }
+
+    void ChangePic(int id_)
+    {
+        Image icon = GetImage();
+        if (id_ > 0)
+        {
+            // Monster icons are collection 1, indexed by id minus 100, as in BagItem.ChangePic.
+            icon.color = Color.white;
+            icon.sprite = ZendaRaData.Instance.spriteCollectionConfig.uiSpriteCollectionList[1].spriteList[id_ - 100];
+            icon.SetNativeSize();
+        }
+        else
+        {
+            icon.color = Color.clear;
+        }
+    }
+}
