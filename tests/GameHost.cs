@@ -16,11 +16,15 @@ using ZendaRa;
 public class GameHost : IDisposable
 {
     private readonly List<GameObject> made = new List<GameObject>();
-    public readonly string SaveFolder = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+    public readonly string SaveFolder;
     public LoadEvenetType? Reported;
 
-    public GameHost()
+    /// <summary>
+    /// A new save folder, or the given one to load what an earlier run saved.
+    /// </summary>
+    public GameHost(string saveFolder = null)
     {
+        SaveFolder = saveFolder ?? Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
         Application.persistentDataPath = SaveFolder;
     }
 
