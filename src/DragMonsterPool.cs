@@ -10,20 +10,11 @@ public static class DragMonsterPool
 
     /// <summary>
     /// Takes a drag item from the pool holding monster id, picked up from slot bagIndex.
-    /// Returns null when the pool gives no item.
     /// </summary>
     public static MonsterDragItem GetADragItem(int id, int bagIndex)
     {
         GameObject go = ResourceManager.Instance.GetObjectFromPool(DragItemPath, true, 1, typeof(MonsterDragItem), true);
-        if (go == null)
-        {
-            return null;
-        }
         MonsterDragItem item = go.GetComponent<MonsterDragItem>();
-        if (item == null)
-        {
-            return null;
-        }
         item.ID = id;
         item.positionInBag = bagIndex;
         return item;
@@ -34,10 +25,6 @@ public static class DragMonsterPool
     /// </summary>
     public static void ReturnDragItem(MonsterDragItem item)
     {
-        if (item == null)
-        {
-            return;
-        }
         ResourceManager.Instance.ReturnObjectToPool(item.gameObject, true);
     }
 }

@@ -75,12 +75,7 @@ public class MonsterLabView : MonoBehaviour
     /// </summary>
     public void UpdateMonsterInfo(int id)
     {
-        MonsterData monsterData;
-        if (!GameData.Instance.monsterDataDictionary.TryGetValue(id.ToString(), out monsterData))
-        {
-            Debugx.LogError("MonsterData " + id + " not found");
-            return;
-        }
+        MonsterData monsterData = GameData.Instance.monsterDataDictionary[id.ToString()];
         if (monsterNameText != null)
         {
             monsterNameText.text = monsterData.name;

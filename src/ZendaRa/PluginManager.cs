@@ -42,12 +42,7 @@ namespace ZendaRa
         /// </summary>
         public void BuyProduct(string productId)
         {
-            IapProduct product;
-            if (!GameData.Instance.iapProductDictionary.TryGetValue(productId, out product))
-            {
-                Debugx.LogError("IapProduct not found: " + productId);
-                return;
-            }
+            IapProduct product = GameData.Instance.iapProductDictionary[productId];
             store.Purchase(product.IapKey, (productKey, paid) =>
             {
                 if (!paid)
@@ -55,19 +50,8 @@ namespace ZendaRa
                     Debugx.Log("Purchase not paid, nothing granted: " + productKey);
                     return;
                 }
-                GrantProduct(product);
+                GameData.Instance.profileList[0].Coins += GameData.Instance.rechargeDataDictionary[product.ObjectId].diamondCount;
             });
-        }
-
-        private void GrantProduct(IapProduct product)
-        {
-            RechargeData rechargeData;
-            if (!GameData.Instance.rechargeDataDictionary.TryGetValue(product.ObjectId, out rechargeData))
-            {
-                Debugx.LogError("RechargeData not found: " + product.ObjectId);
-                return;
-            }
-            GameData.Instance.profileList[0].Coins += rechargeData.diamondCount;
         }
     }
 }

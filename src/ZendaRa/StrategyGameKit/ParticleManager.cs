@@ -12,16 +12,11 @@ namespace ZendaRa.StrategyGameKit
         /// <summary>
         /// Makes the effect at path under parent at position with rotation, turned 180 degrees
         /// about y when facing is negative. Unless loop, the effect is destroyed after duration
-        /// seconds. Returns null when there is no prefab at path.
+        /// seconds.
         /// </summary>
         public GameObject PlayEffectWithRotation(string path, Vector3 position, Quaternion rotation, Transform parent, int facing, bool loop, float duration)
         {
             GameObject prefab = Resources.Load(EFFECT_PATH + path, typeof(GameObject)) as GameObject;
-            if (prefab == null)
-            {
-                Debugx.LogError("ParticleManager: no effect at " + EFFECT_PATH + path);
-                return null;
-            }
 
             GameObject go = UnityEngine.Object.Instantiate(prefab);
             go.transform.parent = parent;

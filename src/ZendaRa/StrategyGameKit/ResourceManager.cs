@@ -34,33 +34,16 @@ namespace ZendaRa.StrategyGameKit
         /// PoolObject.InitOnce on it once. active sets whether the taken object is active;
         /// maxPooledCount is how many returned objects the pool keeps for path (later returns are
         /// destroyed); addComponent adds componentType when the object lacks it.
-        /// Returns null when there is no prefab at path.
         /// </summary>
         public GameObject GetObjectFromPool(string path, bool active, int maxPooledCount, Type componentType, bool addComponent)
         {
             poolSizeDictionary[path] = maxPooledCount;
             Stack<GameObject> pool = GetPool(path);
 
-            GameObject go = null;
-            while (go == null && pool.Count > 0)
-            {
-                go = pool.Pop();
-                if (go == null)
-                {
-                    // Destroyed while it waited in the pool.
-                    pathDictionary.Remove(go);
-                }
-            }
-
+            GameObject go = pool.Count > 0 ? pool.Pop() : null;
             if (go == null)
             {
-                GameObject prefab = Resources.Load(path, typeof(GameObject)) as GameObject;
-                if (prefab == null)
-                {
-                    Debugx.LogError("ResourceManager: no prefab at " + path);
-                    return null;
-                }
-                go = Instantiate(prefab);
+                go = (GameObject)Instantiate(Resources.Load(path, typeof(GameObject)));
                 pathDictionary[go] = path;
                 if (componentType != null && addComponent && go.GetComponent(componentType) == null)
                 {
