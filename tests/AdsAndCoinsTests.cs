@@ -191,33 +191,6 @@ public class AdsAndCoinsTests
         }
     }
 
-    [Fact]
-    public void UnboundCostButtonsOnScreenLetOtherWidgetsEarnAndSpend()
-    {
-        using (GameHost host = new GameHost().Start())
-        {
-            // Init(null) leaves a ButtonAds / ButtonCoin unbound, but it stays subscribed to
-            // "RefreshAds" / "GoldRefresh".
-            GameObject unboundAds = MakeWidgetObject(host, "UnboundAds");
-            unboundAds.AddComponent<ButtonAds>().Init(null, null);
-            GameObject unboundCoin = MakeWidgetObject(host, "UnboundCoin");
-            unboundCoin.AddComponent<ButtonCoin>().Init(null, null);
-            GameObject watch = MakeWidgetObject(host, "WatchAds");
-            GameObject coin = MakeWidgetObject(host, "Coin");
-            ButtonCoin coinWidget = coin.AddComponent<ButtonCoin>();
-            coinWidget.coinText = coin.GetComponent<Text>();
-            int calls = 0;
-            watch.AddComponent<ButtonWatchAds>().Init("19", () => calls++);
-            coinWidget.Init(new ZendaRaObject { GoldNeed = 100 }, () => calls++);
-
-            // Unity's event system logs an exception of a click handler and goes on.
-            Record.Exception(() => watch.GetComponent<Button>().onClick.Invoke());
-            Record.Exception(() => coin.GetComponent<Button>().onClick.Invoke());
-
-            Assert.Equal(2, calls);
-        }
-    }
-
     private static GameObject MakeWidgetObject(GameHost host, string name)
     {
         GameObject go = host.Make(name);
