@@ -18,10 +18,6 @@ namespace UnityEngine
         public int layer;
         public string tag = "Untagged";
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject(string name)
         {
             this.name = name;
@@ -150,22 +146,25 @@ namespace UnityEngine
             return default(T);
         }
 
-        public T GetComponentInChildren<T>(bool includeInactive = false)
+        public T GetComponentInChildren<T>()
         {
-            T[] found = GetComponentsInChildren<T>(includeInactive);
+            T[] found = GetComponentsInChildren<T>();
             return found.Length > 0 ? found[0] : default(T);
         }
 
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false)
+        /// <summary>
+        /// The components of type T on this object and its children, active objects only.
+        /// </summary>
+        public T[] GetComponentsInChildren<T>()
         {
             List<T> found = new List<T>();
-            Collect(this, includeInactive, found);
+            Collect(this, found);
             return found.ToArray();
         }
 
-        private static void Collect<T>(GameObject go, bool includeInactive, List<T> found)
+        private static void Collect<T>(GameObject go, List<T> found)
         {
-            if (includeInactive || go.activeInHierarchy)
+            if (go.activeInHierarchy)
             {
                 foreach (Component component in go.components)
                 {
@@ -177,7 +176,7 @@ namespace UnityEngine
             }
             foreach (Transform child in go.ownTransform.children)
             {
-                Collect(child.gameObject, includeInactive, found);
+                Collect(child.gameObject, found);
             }
         }
 

@@ -42,11 +42,6 @@ namespace UnityEngine
             return !(a == b);
         }
 
-        public static implicit operator bool(Object o)
-        {
-            return o != null;
-        }
-
         public override bool Equals(object other)
         {
             return ReferenceEquals(this, other);
@@ -57,28 +52,12 @@ namespace UnityEngine
             return instanceId;
         }
 
-        public override string ToString()
-        {
-            return name;
-        }
-
         /// <summary>
-        /// Clones a GameObject with its children and components into the scene (a component clones
-        /// its whole GameObject and returns the copy's component).
+        /// Clones a GameObject with its children and components into the scene.
         /// </summary>
         public static Object Instantiate(Object original)
         {
-            GameObject go = original as GameObject;
-            if (go != null)
-            {
-                return go.CloneIntoScene();
-            }
-            Component component = original as Component;
-            if (component != null)
-            {
-                return component.gameObject.CloneIntoScene().GetComponent(component.GetType());
-            }
-            throw new ArgumentException("Only GameObjects and components can be instantiated here.");
+            return ((GameObject)original).CloneIntoScene();
         }
 
         public static T Instantiate<T>(T original) where T : Object
