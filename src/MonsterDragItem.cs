@@ -37,9 +37,16 @@ public class MonsterDragItem : MonoBehaviour, IPointerUpHandler
         }
     }
 
+    /// <summary>
+    /// Shows the icon on the item's own Image, adding one when the object has none.
+    /// </summary>
     void Awake()
     {
-        GetImage();
+        image = GetComponent<Image>();
+        if (image == null)
+        {
+            image = gameObject.AddComponent<Image>();
+        }
     }
 
     /// <summary>
@@ -54,46 +61,25 @@ public class MonsterDragItem : MonoBehaviour, IPointerUpHandler
             BagItem.Instance.DropDetective();
         }
 
-        BagItem slot = MonsterLabView.Instance != null ? MonsterLabView.Instance.GetBagItem(positionInBag) : null;
-        if (slot != null)
-        {
-            slot.ID = ID;
-        }
+        MonsterLabView.Instance.GetBagItem(positionInBag).ID = ID;
 
         Instance = null;
         DragBagItemPool.Instance.LightOff();
         DragMonsterPool.ReturnDragItem(this);
     }
 
-    /// <summary>
-    /// Returns this item's Image, adding one when the object has none.
-    /// </summary>
-    Image GetImage()
-    {
-        if (image == null)
-        {
-            image = GetComponent<Image>();
-            if (image == null)
-            {
-                image = gameObject.AddComponent<Image>();
-            }
-        }
-        return image;
-    }
-
     void ChangePic(int id_)
     {
-        Image icon = GetImage();
         if (id_ > 0)
         {
             // Monster icons are collection 1, indexed by id minus 100, as in BagItem.ChangePic.
-            icon.color = Color.white;
-            icon.sprite = ZendaRaData.Instance.spriteCollectionConfig.uiSpriteCollectionList[1].spriteList[id_ - 100];
-            icon.SetNativeSize();
+            image.color = Color.white;
+            image.sprite = ZendaRaData.Instance.spriteCollectionConfig.uiSpriteCollectionList[1].spriteList[id_ - 100];
+            image.SetNativeSize();
         }
         else
         {
-            icon.color = Color.clear;
+            image.color = Color.clear;
         }
     }
 }

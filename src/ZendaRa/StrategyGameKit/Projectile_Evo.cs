@@ -32,14 +32,11 @@ namespace ZendaRa.StrategyGameKit
             this.character = parent;
             targetDamagedHashSet.Clear();
 
-            // The projectile moves by its Rigidbody2D; a prefab without one gets one.
+            // The projectile moves by its Rigidbody2D, which InitOnce found; a prefab without one
+            // gets one.
             if (rgdbody2D == null)
             {
-                rgdbody2D = GetComponent<Rigidbody2D>();
-                if (rgdbody2D == null)
-                {
-                    rgdbody2D = gameObject.AddComponent<Rigidbody2D>();
-                }
+                rgdbody2D = gameObject.AddComponent<Rigidbody2D>();
             }
             rgdbody2D.velocity = shootVector.normalized * projectileData.speed;
         }

@@ -41,24 +41,24 @@ namespace ZendaRa.StrategyGameKit
             Stack<GameObject> pool = GetPool(path);
 
             GameObject go = pool.Count > 0 ? pool.Pop() : null;
-            if (go == null)
+            bool made = go == null;
+            if (made)
             {
                 go = (GameObject)Instantiate(Resources.Load(path, typeof(GameObject)));
                 pathDictionary[go] = path;
-                if (componentType != null && addComponent && go.GetComponent(componentType) == null)
+                if (addComponent && go.GetComponent(componentType) == null)
                 {
                     go.AddComponent(componentType);
-                }
-                PoolObject newPoolObject = go.GetComponent<PoolObject>();
-                if (newPoolObject != null)
-                {
-                    newPoolObject.InitOnce();
                 }
             }
 
             PoolObject poolObject = go.GetComponent<PoolObject>();
             if (poolObject != null)
             {
+                if (made)
+                {
+                    poolObject.InitOnce();
+                }
                 poolObject.isPooled = false;
             }
             go.SetActive(active);
@@ -72,11 +72,6 @@ namespace ZendaRa.StrategyGameKit
         /// </summary>
         public void ReturnObjectToPool(GameObject go, bool deactivate)
         {
-            if (go == null)
-            {
-                return;
-            }
-
             string path;
             if (!pathDictionary.TryGetValue(go, out path))
             {
@@ -85,11 +80,6 @@ namespace ZendaRa.StrategyGameKit
             }
 
             Stack<GameObject> pool = GetPool(path);
-            if (pool.Contains(go))
-            {
-                return;
-            }
-
             PoolObject poolObject = go.GetComponent<PoolObject>();
             if (poolObject != null)
             {
