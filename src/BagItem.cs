@@ -373,9 +373,9 @@ public class BagItem : MonoBehaviour ,IDropHandler, IPointerEnterHandler,IPointe
                 DragBagItemPool.Instance.LightUp();
             }
             
-            // The source slot is cleared while dragging, except shop slots, which keep showing
-            // their stock.
-            if (!(bagIndex==14|| bagIndex == 15))
+            // The source slot is cleared once a drag item holds its monster, except shop slots,
+            // which keep showing their stock.
+            if (a != null && !(bagIndex==14|| bagIndex == 15))
             {
                 ID = -1;
             }

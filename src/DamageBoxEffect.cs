@@ -99,8 +99,17 @@ public class DamageBoxEffect : MonoBehaviour
 
     void ForceSetSortingLayer()
     {
+        // As in the hit handler, a box without an effect or a destroyed renderer is skipped.
+        if (particleSystemRenderer == null)
+        {
+            return;
+        }
         for (int i = 0; i < particleSystemRenderer.Length; i++)
         {
+            if (particleSystemRenderer[i] == null)
+            {
+                continue;
+            }
             particleSystemRenderer[i].sortingLayerName = "BackGround";
             particleSystemRenderer[i].sortingOrder = 0;
         }

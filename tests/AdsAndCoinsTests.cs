@@ -117,6 +117,27 @@ public class AdsAndCoinsTests
     }
 
     [Fact]
+    public void ButtonsEnabledWithoutInitLetCreditsAndCoinsChangeAndBeSaved()
+    {
+        string folder;
+        using (GameHost host = new GameHost().Start())
+        {
+            folder = host.SaveFolder;
+            GameObject go = MakeWidgetObject(host, "Unbound");
+            go.AddComponent<ButtonAds>();
+            go.AddComponent<ButtonCoin>();
+
+            host.Player.Ads = 5;
+            host.Player.Coins = 42;
+        }
+        using (GameHost host = new GameHost(folder).Start())
+        {
+            Assert.Equal(5, host.Player.Ads);
+            Assert.Equal(42, host.Player.Coins);
+        }
+    }
+
+    [Fact]
     public void IapButtonShowsPriceTagAndUnpaidClickGrantsNothing()
     {
         using (GameHost host = new GameHost().Start())

@@ -26,7 +26,12 @@ namespace ZendaRa
 
         private void AdsRefresh(object sender, EventArgs args)
         {
-            // Shown in red while the ad credits cannot pay the cost, green otherwise.
+            // Shown in red while the ad credits cannot pay the cost, green otherwise; a button that
+            // Init has not bound has no cost to show.
+            if (zendaRaObject == null)
+            {
+                return;
+            }
             if (GameData.Instance.profileList[0].Ads < zendaRaObject.AdsNeed)
             {
                 adsCoinText.color = Color.red;

@@ -36,6 +36,10 @@ namespace ZendaRa
 		/// </summary>
 		private void goldRefresh (object sender, EventArgs args)
 		{
+            if (zendaRaObject == null)
+            {
+                return;
+            }
             if (GameData.Instance.profileList[0].Coins < zendaRaObject.GoldNeed)
             {
                 coinText.color = Color.red;
