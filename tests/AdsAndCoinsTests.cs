@@ -4,7 +4,7 @@ using Xunit;
 using ZendaRa;
 
 /// <summary>
-/// Ad credits, coins and purchases (issue 4): each widget through its Init and a click on the
+/// Ad credits, coins and purchases: each widget through its Init and a click on the
 /// Button on its own object, as the screens join them.
 /// </summary>
 public class AdsAndCoinsTests

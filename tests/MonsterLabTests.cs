@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// The monster lab (issue 3): monsters dragged between bag, merge slots, shop and selling through
+/// The monster lab: monsters dragged between bag, merge slots, shop and selling through
 /// BagItem's pointer events and MonsterDragItem's release, kept in step with the profile.
 /// </summary>
 public class MonsterLabTests
