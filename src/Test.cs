@@ -9,11 +9,11 @@ public class Test : MonoBehaviour
     {
         // Create loads the framework from the given resource path; loadEvent reports how that load
         // ended.
-        ZendaRaFramework ZendaRaFramework=ZendaRaFramework.Create("Prefab/Framework");
-        ZendaRaFramework.loadEvent = LoadEventSuccess;
+        ZendaRaFramework framework=ZendaRaFramework.Create("Prefab/Framework");
+        framework.loadEvent = OnLoadEvent;
     }
 
-    void LoadEventSuccess(LoadEvenetType type)
+    void OnLoadEvent(LoadEvenetType type)
     {
         switch (type)
         {
@@ -33,12 +33,12 @@ public class Test : MonoBehaviour
     /// </summary>
     void DelaySend()
     {
-        Msg.Login a = new Msg.Login();
-        a.AppId = "1";
-        a.AppKey = "2";
-        a.SocialNetworkType = 1;
-        a.Userid = "8888";
-        a.UserName = "sample player"; 
-        NetManager.Instance.SendMessage(a);
+        Msg.Login login = new Msg.Login();
+        login.AppId = "1";
+        login.AppKey = "2";
+        login.SocialNetworkType = 1;
+        login.Userid = "8888";
+        login.UserName = "sample player"; 
+        NetManager.Instance.SendMessage(login);
     }
 }
