@@ -163,7 +163,7 @@ public class BagItem : MonoBehaviour ,IDropHandler, IPointerEnterHandler,IPointe
                 else
                 {
                     // The price is taken before placement. When coins are short, nothing changes.
-                    if (BroughtMonster(MonsterDragItem.Instance.ID))
+                    if (BuyMonster(MonsterDragItem.Instance.ID))
                     {
                         GameData.Instance.profileList[0].AlreadyOwnedMonster = GameData.Instance.profileList[0].AlreadyOwnedMonster.Add(MonsterDragItem.Instance.ID.ToString());
                         ID = MonsterDragItem.Instance.ID;
@@ -244,7 +244,7 @@ public class BagItem : MonoBehaviour ,IDropHandler, IPointerEnterHandler,IPointe
                 {
                     // A purchase dropped straight into a merge slot is not added to owned, which
                     // matches the rule for the other merge slots.
-                    if (BroughtMonster(MonsterDragItem.Instance.ID))
+                    if (BuyMonster(MonsterDragItem.Instance.ID))
                     {
                         ID = MonsterDragItem.Instance.ID;
                         MonsterDragItem.Instance.positionInBag = bagIndex;
@@ -297,7 +297,7 @@ public class BagItem : MonoBehaviour ,IDropHandler, IPointerEnterHandler,IPointe
 
 
     }
-    public bool BroughtMonster(int id)
+    public bool BuyMonster(int id)
     {
         bool result = false;
         // The purchase price is global data entry "20", first value. Coins are deducted only when
@@ -363,19 +363,19 @@ public class BagItem : MonoBehaviour ,IDropHandler, IPointerEnterHandler,IPointe
 
             // A drag starts only when no drag is active, the slot holds a monster, and the slot is
             // not a sell slot.
-            MonsterDragItem a = DragMonsterPool.GetADragItem(ID, bagIndex);
+            MonsterDragItem dragItem = DragMonsterPool.GetADragItem(ID, bagIndex);
 
-            if (a!=null)
+            if (dragItem!=null)
             {
-                a.transform.position = transform.position;
+                dragItem.transform.position = transform.position;
                 MonsterLabView.Instance.UpdateMonsterInfo(id);
-                MonsterDragItem.Instance = a;
+                MonsterDragItem.Instance = dragItem;
                 DragBagItemPool.Instance.LightUp();
             }
             
             // The source slot is cleared once a drag item holds its monster, except shop slots,
             // which keep showing their stock.
-            if (a != null && !(bagIndex==14|| bagIndex == 15))
+            if (dragItem != null && !(bagIndex==14|| bagIndex == 15))
             {
                 ID = -1;
             }

@@ -12,9 +12,9 @@ namespace ZendaRa
 	{
 		public Text priceText;
 
-		public void Init (IapProduct po)
+		public void Init (IapProduct product)
 		{
-			priceText.text = po.PriceTag;
+			priceText.text = product.PriceTag;
 			Button button = GetComponent<Button> ();
 			if (button == null) {
 				Debugx.LogError ("CoinButton 为空");
@@ -26,7 +26,7 @@ namespace ZendaRa
                 AudioManager.Instance.PlayTone("UI_Click");
                 // The purchase itself and any reward are handled by PluginManager. The click only
                 // passes the product id.
-                PluginManager.Instance.BuyProduct (po.Id);
+                PluginManager.Instance.BuyProduct (product.Id);
 			});
            
 
