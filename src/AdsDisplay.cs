@@ -47,7 +47,6 @@ public class AdsDisplay : MonoBehaviour {
 
     private void OnEnable()
     {
-        LanguageType a = LTLocalization.LanguageType;
         Refresh();
         // Subscribes every time the object is enabled. OnDisable removes it, so there is one
         // handler per enable.

@@ -88,15 +88,6 @@ namespace ZendaRa
     }
 
     /// <summary>
-    /// Languages of the game's text.
-    /// </summary>
-    public enum LanguageType
-    {
-        Chinese = 0,
-        English = 1,
-    }
-
-    /// <summary>
     /// How the framework's load ended.
     /// </summary>
     public enum LoadEvenetType
