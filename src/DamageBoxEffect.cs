@@ -43,11 +43,10 @@ public class DamageBoxEffect : MonoBehaviour
             particleSystemRenderer = effectObject.GetComponentsInChildren<ParticleSystemRenderer>();
             particleSystemRendererInitSortingOrder = new int[particleSystemRenderer.Length];
             int i = 0;
-            foreach (var temp in particleSystemRenderer)
+            foreach (var particleRenderer in particleSystemRenderer)
             {
-                particleSystemRendererInitSortingOrder[i++] = temp.sortingOrder;
+                particleSystemRendererInitSortingOrder[i++] = particleRenderer.sortingOrder;
             }
-            i = 0;
             // With no particle renderers the minimum stays int.MaxValue, but no offset is ever
             // computed against it then.
             minSortingOrder = int.MaxValue;
