@@ -145,7 +145,7 @@ public class Profile : ZendaRaObject
 			_Coins = value;
 			// The notification is posted before the write, so listeners that read Coins see the
 			// new value even though the file has not yet been updated.
-			Singleton<XJEventManager>.Instance.PostNotification("GoldRefresh", null, null);;
+			Singleton<XJEventManager>.Instance.PostNotification("GoldRefresh", null, null);
 			WriteToProtobuf();
 		}
 	}
@@ -244,9 +244,8 @@ public class Profile : ZendaRaObject
 		using (MemoryStream stream = new MemoryStream()) 
 		{
 			proto.WriteTo(stream);
-			var val = stream.ToArray();
 			// WriteAllBytes replaces the whole file each time.
-			File.WriteAllBytes(filePath, val);
+			File.WriteAllBytes(filePath, stream.ToArray());
 		}
 	}
 }
