@@ -272,7 +272,7 @@ namespace ZendaRa.StrategyGameKit
 
                     // Example: factor 2.5 with min 0 and max 100 gives 50, plus the renderer's
                     // offset above the lowest.
-                    particleSystemRenderer[i].sortingOrder = (int)(groundSortingOrderMin + (sortingFactor - 0.9f) / 3.1999998f * (groundSortingOrderMax - groundSortingOrderMin) + (particleSystemRendererInitSortingOrder[i] - minSortingOrder));
+                    particleSystemRenderer[i].sortingOrder = (int)(groundSortingOrderMin + (sortingFactor - 0.9f) / (4.1f - 0.9f) * (groundSortingOrderMax - groundSortingOrderMin) + (particleSystemRendererInitSortingOrder[i] - minSortingOrder));
                 }
             }
         }
